@@ -1,0 +1,156 @@
+using UnityEngine;
+
+/// <summary>
+/// Times the round, shows the move count, and keeps the best time and fewest moves for the X board
+/// in PlayerPrefs.
+/// </summary>
+public class scoreboardControlXshape : MonoBehaviour {
+	
+	int bestTimeMinutesX;
+	int bestTimeSecondsX;
+	int highScoreX;
+	
+	private string BTMX = "bestTimeMinutesX";
+	private string BTSX = "bestTimeSecondsX";
+	private string HSX = "highScoreX";
+	
+	public GameObject gameTime;
+	public GameObject bestTime;
+	public GameObject moveText;
+	public GameObject highScoreText;
+	
+	public int Seconds;
+	private float fltSeconds;
+	public int Minutes;
+	public int Moves;
+	public bool timerON = true;
+	public int tryBeforeAd = 5;
+
+	// Use this for initialization
+	void Start () {
+		// Missing keys read as 0. Throughout this class, 0 means no record has been set yet.
+		bestTimeMinutesX = PlayerPrefs.GetInt(BTMX, 0);
+		bestTimeSecondsX = PlayerPrefs.GetInt(BTSX, 0);
+		highScoreX = PlayerPrefs.GetInt(HSX, 0);
+		string minutesText;
+		string secondsText;
+		// Values are padded to two digits. For example, 3 minutes and 7 seconds shows as "03:07".
+		if(bestTimeMinutesX<10){
+			minutesText = "0"+bestTimeMinutesX.ToString();
+		}else{
+			minutesText = bestTimeMinutesX.ToString();
+		}
+		if(bestTimeSecondsX<10){
+			secondsText = "0"+bestTimeSecondsX.ToString();
+		}else{
+			secondsText = bestTimeSecondsX.ToString();
+		}
+		bestTime.GetComponent<TextMesh>().text = minutesText+":"+secondsText;
+		
+		string HighScoreTexta;
+		if(highScoreX<10){
+			HighScoreTexta = "0"+highScoreX.ToString();
+		}else{
+			HighScoreTexta = highScoreX.ToString();
+		}
+		highScoreText.GetComponent<TextMesh>().text = HighScoreTexta;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(timerON){
+			// The float keeps fractional seconds between frames. When it reaches 60 it is reset to
+			// 0, which drops the fraction past 60.
+			fltSeconds += Time.deltaTime;
+			Seconds = (int)fltSeconds;
+			if(Seconds >= 60){
+				Minutes++;
+				Seconds = 0;
+				fltSeconds = 0;
+			}
+		}
+		
+		string minutesText;
+		string secondsText;
+		if(Minutes<10){
+			minutesText = "0"+Minutes.ToString();
+		}else{
+			minutesText = Minutes.ToString();
+		}
+		if(Seconds<10){
+			secondsText = "0"+Seconds.ToString();
+		}else{
+			secondsText = Seconds.ToString();
+		}
+		
+		gameTime.GetComponent<TextMesh>().text = minutesText+":"+secondsText;
+		
+		Moves = gameObject.GetComponent<hexRendererShape>().score;
+		if(Moves<10){
+			moveText.GetComponent<TextMesh>().text = "0"+Moves.ToString();
+		}else{
+			moveText.GetComponent<TextMesh>().text = Moves.ToString();
+		}
+		
+		// This runs every frame. While the round is won, a new best gets saved and the texts are
+		// refreshed on each frame.
+		checkHighScore ();
+		bool gameEnd = gameObject.GetComponent<gameOverShape>().gameEnd;
+		if(gameEnd == true){
+			timerON = false;
+		}
+	}
+	
+	void checkHighScore (){
+		
+		if(gameObject.GetComponent<gameOverShape>().gameWon){
+			// A stored 0 counts as empty, so the first win always sets the record.
+			if(Moves<highScoreX || highScoreX == 0){
+				PlayerPrefs.SetInt(HSX, Moves);
+				highScoreX = PlayerPrefs.GetInt(HSX, 0);
+			}
+			// Minutes are compared first and seconds only break ties. A saved 00:00 counts as no
+			// record.
+			if( (Minutes<bestTimeMinutesX || (Minutes==bestTimeMinutesX && Seconds<bestTimeSecondsX)) || (bestTimeMinutesX==0 && bestTimeSecondsX==0)){
+				PlayerPrefs.SetInt(BTMX, Minutes);
+				PlayerPrefs.SetInt(BTSX, Seconds);
+				bestTimeMinutesX = PlayerPrefs.GetInt(BTMX, 0);
+				bestTimeSecondsX = PlayerPrefs.GetInt(BTSX, 0);
+			}
+			
+			string minutesText;
+			string secondsText;
+			if(bestTimeMinutesX<10){
+				minutesText = "0"+bestTimeMinutesX.ToString();
+			}else{
+				minutesText = bestTimeMinutesX.ToString();
+			}
+			if(bestTimeSecondsX<10){
+				secondsText = "0"+bestTimeSecondsX.ToString();
+			}else{
+				secondsText = bestTimeSecondsX.ToString();
+			}
+			bestTime.GetComponent<TextMesh>().text = minutesText+":"+secondsText;
+			
+			string HighScoreTexta;
+			if(highScoreX<10){
+				HighScoreTexta = "0"+highScoreX.ToString();
+			}else{
+				HighScoreTexta = highScoreX.ToString();
+			}
+			highScoreText.GetComponent<TextMesh>().text = HighScoreTexta;
+		}
+	}
+	
+	public void restartScoreboard(){
+		// This is skipped on the retry where the try counter equals the ad threshold, so the clock
+		// keeps its value there.
+		if (gameObject.GetComponent<admobController> ().tryCount != tryBeforeAd) {
+			fltSeconds = 0;
+			Seconds = 0;
+			Minutes = 0;
+			timerON = true;
+		}
+	}
+	
+}
