@@ -46,7 +46,7 @@ public class butonControllerShape : MonoBehaviour {
         // Cancel is checked every frame while it is held. The returnToMenu call repeats, but it
         // only re-sets the same state.
         if (Input.GetButton("Cancel")) {
-			levelLoad go2 = gameObject.GetComponent<levelLoad>();
+			levelLoadShape go2 = gameObject.GetComponent<levelLoadShape>();
 			go2.returnToMenu();
 		}
 	}
