@@ -122,6 +122,10 @@ public class hexRenderer : MonoBehaviour {
 			
 		}
 		
+		//first player hex is assigned
+		hexArray[0, 0].GetComponent<ColorSetter>().selectedColor=0;
+		hexArray[0, 0].GetComponent<ColorSetter>().isSelected=true;
+		
 		// Challenge mode may roll colour 9, the blocked tile, anywhere; the tiles next to both
 		// corners are rerolled without it so the flood can always leave the start and reach the
 		// far corner.
@@ -135,9 +139,6 @@ public class hexRenderer : MonoBehaviour {
 			// then replaced.
 			calculateNullHex();
 		}
-		//first player hex is assigned
-		hexArray[0, 0].GetComponent<ColorSetter>().selectedColor=0;
-		hexArray[0, 0].GetComponent<ColorSetter>().isSelected=true;
 	}
 		
 	/// <summary>
@@ -362,6 +363,9 @@ public class hexRenderer : MonoBehaviour {
 		canRedo = false;
 		hexArray[0, 0].GetComponent<ColorSetter>().selectedColor=0;
 		hexArray[0, 0].GetComponent<ColorSetter>().isSelected=true;
+		// the new board has its own blocked tiles
+		if(chalangeMode)
+			calculateNullHex();
 	}
 	
 	//calculate how many null tiles on map

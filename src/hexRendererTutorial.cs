@@ -279,6 +279,8 @@ public class hexRendererTutorial : MonoBehaviour {
 
 		hexArray[0, 0].GetComponent<ColorSetter>().selectedColor = 0;
 		hexArray[0, 0].GetComponent<ColorSetter>().isSelected = true;
+		// the new board has its own blocked tiles
+		calculateNullHex();
 	}
 
 	/// <summary>
