@@ -147,7 +147,7 @@ public static partial class Scenes
 		options.darkColor = dark;
 		options.lightColor = light;
 		main.titleLogo = Moving(SpriteObject("Logo", null, 0f, 3f));
-		options.Logo = Sprites("~ HEX FLOOD ~", "- hex flood -");
+		options.Logo = Sprites("~ LOGO ~", "- logo -");
 		// (scene name, field of mainMenu, field of setMenuOptions, label, slot); the first group shows.
 		string[,] groups = {
 			{ "PlayButton", "playButton", "playButton", "PLAY" }, { "VSButton", "vsButton", "VSButton", "VS" },
