@@ -34,6 +34,17 @@ public static partial class Scenes
 		return p;
 	}
 
+	/// <summary>Points a scoreboard (the classic or the shape one: the same fields) at the board's keys and texts.</summary>
+	static T Scoreboard<T>(T scores, string key, Panel p)
+	{
+		(string, object)[] fields = {
+			("BTM", "bestTimeMinutes" + key), ("BTS", "bestTimeSeconds" + key), ("HS", "highScore" + key),
+			("gameTime", p.gameTime), ("bestTime", p.bestTime), ("moveText", p.moveText), ("highScoreText", p.highScoreText),
+		};
+		foreach ((string name, object value) in fields) typeof(T).GetField(name).SetValue(scores, value);
+		return scores;
+	}
+
 	static Button[] ColorButtons(string prefix, Action<int> move, params Action[] after)
 	{
 		Button[] buttons = new Button[8];
@@ -85,14 +96,7 @@ public static partial class Scenes
 		squares.startPosition = new Vector2(-1.3f, 3.88f);
 		squares.xDistance = 0.364f;
 		squares.yDistance = 0.212f;
-		scoreboardControl scores = board.AddComponent<scoreboardControl>();
-		scores.BTM = "bestTimeMinutes" + key;
-		scores.BTS = "bestTimeSeconds" + key;
-		scores.HS = "highScore" + key;
-		scores.gameTime = p.gameTime;
-		scores.bestTime = p.bestTime;
-		scores.moveText = p.moveText;
-		scores.highScoreText = p.highScoreText;
+		scoreboardControl scores = Scoreboard(board.AddComponent<scoreboardControl>(), key, p);
 		gameOver end = board.AddComponent<gameOver>();
 		end.ScoreboardText = p.result;
 		end.Trophy = p.trophy;
@@ -128,14 +132,7 @@ public static partial class Scenes
 		scoreRendererShape squares = board.AddComponent<scoreRendererShape>();
 		squares.Square = square;
 		squares.startPosition = new Vector2(-1.3f, 3.88f);
-		scoreboardControlShape scores = board.AddComponent<scoreboardControlShape>();
-		scores.BTM = "bestTimeMinutes" + key;
-		scores.BTS = "bestTimeSeconds" + key;
-		scores.HS = "highScore" + key;
-		scores.gameTime = p.gameTime;
-		scores.bestTime = p.bestTime;
-		scores.moveText = p.moveText;
-		scores.highScoreText = p.highScoreText;
+		scoreboardControlShape scores = Scoreboard(board.AddComponent<scoreboardControlShape>(), key, p);
 		gameOverShape end = board.AddComponent<gameOverShape>();
 		end.ScoreboardText = p.result;
 		end.Trophy = p.trophy;
