@@ -120,7 +120,7 @@ public class BoardTests
 	}
 
 	[Fact]
-	public void AShapeBoardIsPlayedWonAndRecordedWithItsSounds()
+	public void AShapeBoardIsPlayedWonLostAndRecordedWithItsSounds()
 	{
 		Play.Start(11, played);
 		Assert.Contains("sound: start", Play.Printed);
@@ -137,6 +137,9 @@ public class BoardTests
 		Assert.Equal(2, PlayerPrefs.GetInt("highScoreHex"));
 		Play.Press("retry");
 		Assert.Equal(0, hexes.score);
+		hexes.score = 20;
+		Engine.Run(0.1f);
+		Assert.Equal("YOU LOST!", Play.Text("ScoreboardText"));
 		Play.Press("back", 1.1f);
 		Assert.Equal(0, Play.Scene);
 	}
