@@ -57,7 +57,7 @@ public static partial class Scenes
 		return buttons;
 	}
 
-	static setOptions BoardOptions(GameObject board, Panel p)
+	static void BoardOptions(GameObject board, Panel p)
 	{
 		setOptions options = board.AddComponent<setOptions>();
 		options.hexColors = HexPrefabs(0, 1, 2, 3);
@@ -69,7 +69,6 @@ public static partial class Scenes
 		options.scoreboardTitle2 = p.title2;
 		options.scoreboardBack = p.back;
 		options.otherText = p.other;
-		return options;
 	}
 
 	// ---- 2-4 classic, 8-10 challenge ----

@@ -1,7 +1,6 @@
 // Stand-in for the GoogleMobileAds ad SDK, which can't be had here: no network; an interstitial
 // fills as soon as it is loaded, and showing it prints "ad: interstitial shown" and uses it up.
 using System;
-using System.Collections.Generic;
 using UnityEngine.StandIn;
 
 namespace GoogleMobileAds.Api
@@ -11,37 +10,22 @@ namespace GoogleMobileAds.Api
 		public static void Initialize(string appId) { }
 	}
 
+	/// <summary>With no ad network, a request's targeting has nothing to go to.</summary>
 	public class AdRequest
 	{
-		public bool tagForChildDirectedTreatment;
-		public readonly Dictionary<string, string> extras = new Dictionary<string, string>();
-
 		public class Builder
 		{
-			readonly AdRequest request = new AdRequest();
-
-			public Builder TagForChildDirectedTreatment(bool tag)
-			{
-				request.tagForChildDirectedTreatment = tag;
-				return this;
-			}
-
-			public Builder AddExtra(string key, string value)
-			{
-				request.extras[key] = value;
-				return this;
-			}
-
-			public AdRequest Build() { return request; }
+			public Builder TagForChildDirectedTreatment(bool tag) { return this; }
+			public Builder AddExtra(string key, string value) { return this; }
+			public AdRequest Build() { return new AdRequest(); }
 		}
 	}
 
 	public class InterstitialAd
 	{
-		readonly string adUnitId;
 		bool loaded;
 
-		public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
+		public InterstitialAd(string adUnitId) { }
 		public void LoadAd(AdRequest request) { loaded = true; }
 		public bool IsLoaded() { return loaded; }
 
