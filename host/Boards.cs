@@ -220,7 +220,7 @@ public static partial class Scenes
 		hexes.verticalDistance = 0.424f;
 		hexes.startPosition = new Vector2(BoardLeft(6), boardTop);
 		soundControllerTutorial sounds = board.AddComponent<soundControllerTutorial>();
-		sounds.sfxArray = Clips("move", 21);
+		sounds.sfxArray = Clips("move", 20);
 		sounds.endSound = new AudioClip("end");
 		sounds.maxScore = 20;
 		tutorialTextScript texts = board.AddComponent<tutorialTextScript>();

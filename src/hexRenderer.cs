@@ -28,11 +28,12 @@ public class hexRenderer : MonoBehaviour {
 	private bool canRedo = false;
 	private int lastScore = 0;
 	private int currentScore = 0;
-	private int lastSelection = 0;
+	private int lastSelection = 1;
 	public bool chalangeMode = false;
 	
 	private int variableX;
 	private int variableY;
+	private bool grown;
 
 	/// <summary>
 	/// Picks the tile prefab from saved options; reverse scheme swaps the edge and no-edge prefabs,
@@ -172,6 +173,8 @@ public class hexRenderer : MonoBehaviour {
 				}
 				//and lastly scores
 				score = lastScore;
+				currentScore = lastScore;
+				currentColor = lastColor;
 				canRedo = false;
 			}
 		} catch{
@@ -226,12 +229,11 @@ public class hexRenderer : MonoBehaviour {
 		}
 		
 		// Each pass grows the region only by tiles next to already-selected ones in scan order, so
-		// repeated passes reach further; a long winding path of one colour may need more than
-		// four.
-		CalculateEcuations(sentColor);
-		CalculateEcuations(sentColor);
-		CalculateEcuations(sentColor);
-		CalculateEcuations(sentColor);
+		// passes repeat until one selects nothing new; a long winding path of one colour is taken whole.
+		do{
+			grown = false;
+			CalculateEcuations(sentColor);
+		}while(grown);
 		//and score them
 		ScorePoints();
 		currentScore = score;
@@ -307,8 +309,10 @@ public class hexRenderer : MonoBehaviour {
 	private void CheckVariable(int varX, int varY, int sentColor){
 		// Out-of-board neighbour coordinates are dropped here, so edge tiles need no special case.
 		if (varX < xLimit && varY < yLimit && varX >=0 && varY>=0 ){
-			if(hexArray[varX,varY].GetComponent<ColorSetter>().selectedColor==sentColor) 
+			if(hexArray[varX,varY].GetComponent<ColorSetter>().selectedColor==sentColor && !hexArray[varX,varY].GetComponent<ColorSetter>().isSelected){
 				hexArray[varX,varY].GetComponent<ColorSetter>().isSelected=true;
+				grown = true;
+			}
 		}
 
 	}
@@ -357,15 +361,20 @@ public class hexRenderer : MonoBehaviour {
 		}
 		//reset all related internal datas
 		score= 0;
-		lastSelection = 0;
+		lastSelection = 1;
 		currentScore = 0;
 		lastScore = 0;
 		canRedo = false;
 		hexArray[0, 0].GetComponent<ColorSetter>().selectedColor=0;
 		hexArray[0, 0].GetComponent<ColorSetter>().isSelected=true;
-		// the new board has its own blocked tiles
-		if(chalangeMode)
+		// the new board has its own blocked tiles, kept off the tiles next to both corners as in Start
+		if(chalangeMode){
+			hexArray[1, 0].GetComponent<ColorSetter>().selectedColor = Random.Range(1, hexArray[1, 0].GetComponent<ColorSetter>().hexColors.Length-1);
+			hexArray[0, 1].GetComponent<ColorSetter>().selectedColor = Random.Range(1, hexArray[0, 1].GetComponent<ColorSetter>().hexColors.Length-1);
+			hexArray[xLimit-2, yLimit-1].GetComponent<ColorSetter>().selectedColor = Random.Range(1, hexArray[xLimit-2, yLimit-1].GetComponent<ColorSetter>().hexColors.Length-1);
+			hexArray[xLimit-1, yLimit-2].GetComponent<ColorSetter>().selectedColor = Random.Range(1, hexArray[xLimit-1, yLimit-2].GetComponent<ColorSetter>().hexColors.Length-1);
 			calculateNullHex();
+		}
 	}
 	
 	//calculate how many null tiles on map

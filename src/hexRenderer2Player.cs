@@ -11,8 +11,9 @@ public class hexRenderer2Player : MonoBehaviour {
 	public Vector2 hexScale = new Vector2 (1, 1);
 	private GameObject[,] hexArray;
 
-	private int lastSelection;
-	private int lastSelection2;
+	// each region starts as its one corner cell
+	private int lastSelection = 1;
+	private int lastSelection2 = 1;
 	
 	public int score;
 	public int score2;
@@ -46,6 +47,7 @@ public class hexRenderer2Player : MonoBehaviour {
 
 	private int variableX;
 	private int variableY;
+	private bool grown;
 
 	void Start () {
 		// first we load the saved preferences
@@ -147,11 +149,11 @@ public class hexRenderer2Player : MonoBehaviour {
 				x=0;
 			}
 			
-			// calculate the area four times so it looks nice when done trough the code
-			CalculateEcuations(sentColor);
-			CalculateEcuations(sentColor);
-			CalculateEcuations(sentColor);
-			CalculateEcuations(sentColor);
+			// calculate the area until a pass selects nothing new, so a winding area is taken whole
+			do {
+				grown = false;
+				CalculateEcuations(sentColor);
+			} while(grown);
 			ScorePoints();
 			
 
@@ -237,8 +239,10 @@ public class hexRenderer2Player : MonoBehaviour {
 		   (varX < xLimit) && 
 		   (varY >= 0 ) && 
 		   (varY < yLimit) && 
-			hexArray[varX, varY].GetComponent<ColorSetter>().selectedColor == sentColor) {
+			hexArray[varX, varY].GetComponent<ColorSetter>().selectedColor == sentColor &&
+			!hexArray[varX, varY].GetComponent<ColorSetter>().isSelected) {
 				   	hexArray[varX, varY].GetComponent<ColorSetter>().isSelected = true;
+				   	grown = true;
 		}
 	}
 	
@@ -292,11 +296,11 @@ public class hexRenderer2Player : MonoBehaviour {
 				x=0;
 			}
 			
-			// calculate the area four times so it looks nice when done trough the code
-			CalculateEcuations2(sentColor);
-			CalculateEcuations2(sentColor);
-			CalculateEcuations2(sentColor);
-			CalculateEcuations2(sentColor);
+			// calculate the area until a pass selects nothing new, so a winding area is taken whole
+			do {
+				grown = false;
+				CalculateEcuations2(sentColor);
+			} while(grown);
 			ScorePoints2();
 		 
 			player2LastColor = sentColor;
@@ -377,8 +381,10 @@ public class hexRenderer2Player : MonoBehaviour {
 		   (varX < xLimit) && 
 		   (varY >= 0 ) && 
 		   (varY < yLimit) && 
-			hexArray[varX, varY].GetComponent<ColorSetter>().selectedColor == sentColor) {
+			hexArray[varX, varY].GetComponent<ColorSetter>().selectedColor == sentColor &&
+			!hexArray[varX, varY].GetComponent<ColorSetter>().isSelected2) {
 			hexArray[varX, varY].GetComponent<ColorSetter>().isSelected2 = true;
+			grown = true;
 		}
 	}
 	
@@ -432,10 +438,10 @@ public class hexRenderer2Player : MonoBehaviour {
 		}
 		score = 0;
 		score2 = 0;
-		// These must be zeroed, or the first growth after a reset scores nothing until the old
-		// area size is passed.
-		lastSelection = 0;
-		lastSelection2 = 0;
+		// These must go back to the one start cell, or the first growth after a reset scores
+		// nothing until the old area size is passed.
+		lastSelection = 1;
+		lastSelection2 = 1;
 		currentPlayer = 1;
 		player1LastColor = -1;
 		player2LastColor = -2;

@@ -23,6 +23,7 @@ public class hexRendererShape : MonoBehaviour {
 	private int yLimit;
 	private int shapeHexes;
 	private int lastSelection = 0;
+	private bool grown;
 
 	// Neighbour offsets (x, y) by column parity, the same six as hexRenderer's.
 	private int[] evenNeighbours = {0,-1, 1,-1, 1,0, 0,1, -1,0, -1,-1};
@@ -69,10 +70,11 @@ public class hexRendererShape : MonoBehaviour {
 					hexArray[hexX, hexY].GetComponent<ColorSetter>().selectedColor = sentColor;
 			}
 		}
-		CalculateEcuations(sentColor);
-		CalculateEcuations(sentColor);
-		CalculateEcuations(sentColor);
-		CalculateEcuations(sentColor);
+		// passes repeat until one selects nothing new, so a winding region is taken whole
+		do{
+			grown = false;
+			CalculateEcuations(sentColor);
+		}while(grown);
 		ScorePoints();
 	}
 
@@ -92,8 +94,10 @@ public class hexRendererShape : MonoBehaviour {
 	//cells off the board or outside the shape never join
 	private void CheckVariable(int varX, int varY, int sentColor){
 		if(varX < xLimit && varY < yLimit && varX >= 0 && varY >= 0 && hexArray[varX, varY] != null){
-			if(hexArray[varX, varY].GetComponent<ColorSetter>().selectedColor == sentColor)
+			if(hexArray[varX, varY].GetComponent<ColorSetter>().selectedColor == sentColor && !hexArray[varX, varY].GetComponent<ColorSetter>().isSelected){
 				hexArray[varX, varY].GetComponent<ColorSetter>().isSelected = true;
+				grown = true;
+			}
 		}
 	}
 
@@ -128,7 +132,7 @@ public class hexRendererShape : MonoBehaviour {
 			}
 		}
 		score = 0;
-		lastSelection = 0;
+		lastSelection = 1;
 		startHex.GetComponent<ColorSetter>().selectedColor = 0;
 		startHex.GetComponent<ColorSetter>().isSelected = true;
 	}

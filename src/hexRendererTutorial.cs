@@ -34,6 +34,7 @@ public class hexRendererTutorial : MonoBehaviour {
 	//Calculator
 	int variableX;
 	int variableY;
+	bool grown;
 
 	// Use this for initialization
 	void Start () {
@@ -105,6 +106,8 @@ public class hexRendererTutorial : MonoBehaviour {
 		// This must run after the fill loop, which also gave [0, 0] a random colour.
 		hexArray[0, 0].GetComponent<ColorSetter>().selectedColor = 0;
 		hexArray[0, 0].GetComponent<ColorSetter>().isSelected = true;
+		// the region starts as that one hex, so a first pick that takes nothing scores nothing
+		lastSelection = 1;
 
 		// This count runs after the challenge hexes are placed, so they are included in nullHex.
 		calculateNullHex();
@@ -113,7 +116,7 @@ public class hexRendererTutorial : MonoBehaviour {
 	/// <summary>
 	/// Recolours the whole selected region, then grows it. A sweep spreads only from hexes already
 	/// selected when the scan reaches them, so matches running against the scan order need further
-	/// sweeps; four are run per move.
+	/// sweeps; they run until one selects nothing new.
 	/// </summary>
 	public void CheckForColor(int sentColor){
 		int xInt = 0;
@@ -129,10 +132,10 @@ public class hexRendererTutorial : MonoBehaviour {
 			}
 			xInt = 0;		
 		}
-		CalculateEcuations (sentColor);
-		CalculateEcuations (sentColor);
-		CalculateEcuations (sentColor);
-		CalculateEcuations (sentColor);
+		do {
+			grown = false;
+			CalculateEcuations (sentColor);
+		} while (grown);
 		ScorePoints ();
 	}
 
@@ -208,8 +211,9 @@ public class hexRendererTutorial : MonoBehaviour {
 	void CheckVariable(int varX, int varY, int sentColor){
 		//Check legal distances for the new hexes
 		if (varX >= 0 && varX < xLimit && varY >= 0 && varY < yLimit) {
-			if (hexArray[varX, varY].GetComponent<ColorSetter>().selectedColor == sentColor ) {
+			if (hexArray[varX, varY].GetComponent<ColorSetter>().selectedColor == sentColor && !hexArray[varX, varY].GetComponent<ColorSetter>().isSelected) {
 				hexArray[varX, varY].GetComponent<ColorSetter>().isSelected = true;	
+				grown = true;
 			}
 		}
 	}
@@ -265,7 +269,7 @@ public class hexRendererTutorial : MonoBehaviour {
 			for(;xInt < xLimit;xInt++){
 				//Set random colors for every new hex
 				if (chalangeMode) {
-					hexArray[xInt, yInt].GetComponent<ColorSetter>().selectedColor = Random.Range(1, (hexArray[xInt, yInt].GetComponent<ColorSetter>().hexColors.Length));
+					hexArray[xInt, yInt].GetComponent<ColorSetter>().selectedColor = Random.Range(1, (hexArray[xInt, yInt].GetComponent<ColorSetter>().hexColors.Length - 1));
 				}else{
 					hexArray[xInt, yInt].GetComponent<ColorSetter>().selectedColor = Random.Range(1, (hexArray[xInt, yInt].GetComponent<ColorSetter>().hexColors.Length - 1));
 				}
@@ -275,11 +279,19 @@ public class hexRendererTutorial : MonoBehaviour {
 		}
 
 		score = 0;
-		lastSelection = 0;
+		lastSelection = 1;
 
+		// the challenge hexes go back where Start put them
+		if (chalangeMode) {
+			hexArray[3, 1].GetComponent<ColorSetter>().selectedColor = 9;
+			hexArray[2, 1].GetComponent<ColorSetter>().selectedColor = 9;
+			hexArray[1, 4].GetComponent<ColorSetter>().selectedColor = 9;
+			hexArray[2, 4].GetComponent<ColorSetter>().selectedColor = 9;
+			hexArray[5, 2].GetComponent<ColorSetter>().selectedColor = 9;
+			hexArray[4, 4].GetComponent<ColorSetter>().selectedColor = 9;
+		}
 		hexArray[0, 0].GetComponent<ColorSetter>().selectedColor = 0;
 		hexArray[0, 0].GetComponent<ColorSetter>().isSelected = true;
-		// the new board has its own blocked tiles
 		calculateNullHex();
 	}
 

@@ -23,10 +23,9 @@ public class soundControllerTutorial : MonoBehaviour {
 	}
 
 	public void playSound(){
-		// The guard checks the score from the previous call. The clip is then indexed by the
-		// renderer's current score.
+		// The guard checks the renderer's current score, the one that then indexes the clip.
+		score = gameObject.GetComponent<hexRendererTutorial> ().score;
 		if (soundEffects == 1 && score < maxScore && !finished) {
-			score = gameObject.GetComponent<hexRendererTutorial> ().score;
 			AudioSource.PlayClipAtPoint (sfxArray [score], new Vector3 (0, 0, 1f));
 		}
 	}

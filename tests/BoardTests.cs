@@ -35,6 +35,10 @@ public class BoardTests
 		Assert.Equal(0, Play.Tile(hexes, 0, 0).selectedColor);
 		Assert.Equal(0, FirstSquare().selectedColor);
 		Assert.Contains("MOVES  00", Play.Screen);
+		// a move that takes nothing, undone: the score stays the one before it
+		Play.Press("3");
+		Play.Press("undo");
+		Assert.Contains("MOVES  00", Play.Screen);
 	}
 
 	[Fact]
@@ -104,19 +108,34 @@ public class BoardTests
 		Assert.Equal(0, Play.Scene);
 	}
 
-	[Fact]
-	public void ChallengeLeavesBlockedTilesOutOfTheFillAlsoAfterRetry()
+	/// <summary>The win target leaves out exactly the blocked tiles, and none is next to a corner.</summary>
+	static void AssertBlockedCounted(hexRenderer hexes)
 	{
-		Play.Start(8, played);
-		hexRenderer hexes = Play.Board<hexRenderer>();
-		Assert.True(hexes.nullHex > 0);
-		Win(hexes, 2);
-		Assert.True(Play.Board<gameOver>().gameWon);
-		Play.Press("retry");
 		int blocked = 0;
 		foreach (GameObject tile in Play.Tiles(hexes))
 			if (tile.GetComponent<ColorSetter>().selectedColor == 9) blocked++;
 		Assert.Equal(blocked, hexes.nullHex);
+		foreach ((int x, int y) in new[] { (1, 0), (0, 1), (6, 7), (7, 6) })
+			Assert.NotEqual(9, Play.Tile(hexes, x, y).selectedColor);
+	}
+
+	[Fact]
+	public void ChallengeLeavesBlockedTilesOutOfTheFillAlsoAfterRetry()
+	{
+		// Boards from several seeds, so that some start tile and some corner's neighbour roll a 9.
+		for (int seed = 1; seed <= 12; seed++)
+		{
+			Play.Install(played);
+			Random.InitState(seed);
+			Play.Load(8);
+			hexRenderer hexes = Play.Board<hexRenderer>();
+			Assert.True(hexes.nullHex > 0);
+			AssertBlockedCounted(hexes);
+			Win(hexes, 2);
+			Assert.True(Play.Board<gameOver>().gameWon);
+			Play.Press("retry");
+			AssertBlockedCounted(hexes);
+		}
 	}
 
 	[Fact]

@@ -69,7 +69,7 @@ public class TutorialTests
 	}
 
 	[Fact]
-	public void ResetGivesANewBoard()
+	public void ResetGivesANewBoardWithTheBlockedTilesBackInPlace()
 	{
 		Play.Start(15);
 		hexRendererTutorial hexes = Play.Board<hexRendererTutorial>();
@@ -77,13 +77,35 @@ public class TutorialTests
 		Play.Tile(hexes, 1, 0).selectedColor = 9;
 		Play.Press("6");
 		Play.Press("reset");
-		Assert.Equal((0, 0), (hexes.score, hexes.lastSelection));
+		Assert.Equal((0, 1), (hexes.score, hexes.lastSelection));
 		Assert.False(Play.Tile(hexes, 0, 1).isSelected);
 		Assert.True(Play.Tile(hexes, 0, 0).isSelected);
+		foreach ((int x, int y) in new[] { (3, 1), (2, 1), (1, 4), (2, 4), (5, 2), (4, 4) })
+			Assert.Equal(9, Play.Tile(hexes, x, y).selectedColor);
 		int blocked = 0;
 		foreach (GameObject tile in Play.Tiles(hexes))
 			if (tile.GetComponent<ColorSetter>().selectedColor == 9) blocked++;
-		Assert.Equal(blocked, hexes.nullHex);
+		Assert.Equal((6, 6), (blocked, hexes.nullHex));
+	}
+
+	[Fact]
+	public void MoveSoundsRiseWithTheScoreAndStopAtItsLimit()
+	{
+		Play.Start(14);
+		hexRendererTutorial hexes = Play.Board<hexRendererTutorial>();
+		// A winding one-tile path through walls of 9: rows 0, 2 and 4, joined at alternate ends.
+		var path = new System.Collections.Generic.List<(int x, int y)>();
+		for (int y = 0; y < 6; y += 2)
+		{
+			for (int i = 0; i < 6; i++) path.Add((y % 4 == 0 ? i : 5 - i, y));
+			path.Add((y % 4 == 0 ? 5 : 0, y + 1));
+		}
+		Play.Paint(hexes, 9);
+		for (int step = 1; step < path.Count; step++) Play.Tile(hexes, path[step].x, path[step].y).selectedColor = step % 8 + 1;
+		for (int step = 1; step < path.Count; step++) Play.Press((step % 8 + 1).ToString(), 0.1f);
+		Assert.Equal((20, 21), (hexes.score, hexes.lastSelection));
+		Assert.Contains("sound: move 19", Play.Printed);
+		Assert.Equal(0, Play.Count(Play.Printed, "log:"));
 	}
 
 	[Theory]

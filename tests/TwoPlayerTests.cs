@@ -41,8 +41,8 @@ public class TwoPlayerTests
 				if (!Play.Tile(hexes, x, y).isSelected && !Play.Tile(hexes, x, y).isSelected2)
 					Play.Tile(hexes, x, y).selectedColor = y < rowsOfPlayerOne ? 1 : 2;
 		Play.Press("a1");
-		// Player two's region grows against the scan order, a few tiles a move: player one
-		// passes with colours that take nothing while player two takes the rest of the board.
+		// Player one passes with colours that take nothing while player two takes the rest of the
+		// board.
 		for (int turn = 0; turn < 20 && !Play.Board<gameOver2Player>().gameEnd; turn++)
 		{
 			Play.Press(turn % 2 == 0 ? "b2" : "b3", 0.1f);
@@ -53,6 +53,23 @@ public class TwoPlayerTests
 		Assert.Contains(one, Play.Screen);
 		Assert.Equal(1, Play.Count(Play.Printed, "sound: end"));
 		Assert.Contains("(b8) retry return", Play.Screen);
+	}
+
+	[Fact]
+	public void ARegionWindingBackAgainstTheRowsIsTakenWhole()
+	{
+		Play.Start(5, played);
+		hexRenderer2Player hexes = Play.Board<hexRenderer2Player>();
+		Play.Paint(hexes, 2);
+		// Player one's: row 0 to the right, down at the right end, row 2 back to the left.
+		for (int x = 0; x < 8; x++) Play.Tile(hexes, x, 2).selectedColor = Play.Tile(hexes, x, 0).selectedColor = 1;
+		Play.Tile(hexes, 7, 1).selectedColor = 1;
+		Play.Tile(hexes, 0, 0).selectedColor = 0;
+		// Player two's: the bottom row, to the left of its corner.
+		for (int x = 0; x < 7; x++) Play.Tile(hexes, x, 7).selectedColor = 3;
+		Play.Press("a1");
+		Play.Press("b3");
+		Assert.Equal((17, 8), (hexes.selection, hexes.selection2));
 	}
 
 	[Fact]
