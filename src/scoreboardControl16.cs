@@ -7,7 +7,7 @@ using UnityEngine;
 public class scoreboardControl16 : MonoBehaviour {
 	private int bestTimeMinutes16; //Time for a 16 game in free mode
 	private int bestTimeSeconds16;
-	private int highScore12; //Move count for 16 in free mode
+	private int highScore16; //Move count for 16 in free mode
 
 	public GameObject gameTime; //The text objects on the menu
 	public GameObject bestTime;
@@ -39,7 +39,7 @@ public class scoreboardControl16 : MonoBehaviour {
 		//Retrieve the saved data:
 		bestTimeMinutes16 = PlayerPrefs.GetInt(BTM16,0);
 		bestTimeSeconds16 = PlayerPrefs.GetInt(BTS16,0);
-		highScore12 = PlayerPrefs.GetInt(HS16,0);
+		highScore16 = PlayerPrefs.GetInt(HS16,0);
 		
 		string BTMText;
 		// Only values below 10 are padded, so 100 minutes or more shows three digits.
@@ -59,10 +59,10 @@ public class scoreboardControl16 : MonoBehaviour {
 		
 		string HSText;
 		
-		if (highScore12 < 10) //Format the numerical values as strings with a 0 in front if they were below 10
-			HSText = "0" + highScore12.ToString();
+		if (highScore16 < 10) //Format the numerical values as strings with a 0 in front if they were below 10
+			HSText = "0" + highScore16.ToString();
 		else
-			HSText = highScore12.ToString();
+			HSText = highScore16.ToString();
 		
 		highScoreText.GetComponent<TextMesh>().text = "" + HSText;
 
@@ -125,10 +125,10 @@ public class scoreboardControl16 : MonoBehaviour {
 		if (GetComponent<gameOver>().gameWon) //Lookup if the player has set a new highscore
 		{ //If yes, they have, and the variables need updating
 			// 0 counts as no record, so the first win is always stored.
-			if (Moves < highScore12 || highScore12 == 0)
+			if (Moves < highScore16 || highScore16 == 0)
 			{
 				PlayerPrefs.SetInt(HS16, Moves);
-				highScore12 = PlayerPrefs.GetInt(HS16,0);
+				highScore16 = PlayerPrefs.GetInt(HS16,0);
 			}
 			//Time scores are based of two keywords, so is first updated if the minutes are better, or if the minutes
 			//are the same and the seconds are better.
@@ -159,10 +159,10 @@ public class scoreboardControl16 : MonoBehaviour {
 			
 			string HSText;
 			
-			if (highScore12 < 10)
-				HSText = "0" + highScore12.ToString();
+			if (highScore16 < 10)
+				HSText = "0" + highScore16.ToString();
 			else
-				HSText = highScore12.ToString();
+				HSText = highScore16.ToString();
 			
 			highScoreText.GetComponent<TextMesh>().text = "" + HSText;
 			

@@ -7,7 +7,7 @@ using UnityEngine;
 public class scoreboardControl16Challange : MonoBehaviour {
 	private int bestTimeMinutes16C; //Time for a 16 game in challange mode
 	private int bestTimeSeconds16C;
-	private int highScore12C; //Move count for 16 in challange mode
+	private int highScore16C; //Move count for 16 in challange mode
 
 	public GameObject gameTime; //The text objects on the menu
 	public GameObject bestTime;
@@ -39,7 +39,7 @@ public class scoreboardControl16Challange : MonoBehaviour {
 		//Retrieve the saved data:
 		bestTimeMinutes16C = PlayerPrefs.GetInt(BTM16C,0); 
 		bestTimeSeconds16C = PlayerPrefs.GetInt(BTS16C,0);
-		highScore12C = PlayerPrefs.GetInt(HS16C,0);
+		highScore16C = PlayerPrefs.GetInt(HS16C,0);
 		
 		string BTMText;
 		// Only values below 10 are padded, so 100 minutes or more shows three digits.
@@ -59,10 +59,10 @@ public class scoreboardControl16Challange : MonoBehaviour {
 		
 		string HSText;
 		
-		if (highScore12C < 10) //Format the numerical values as strings with a 0 in front if they were below 10
-			HSText = "0" + highScore12C.ToString();
+		if (highScore16C < 10) //Format the numerical values as strings with a 0 in front if they were below 10
+			HSText = "0" + highScore16C.ToString();
 		else
-			HSText = highScore12C.ToString();
+			HSText = highScore16C.ToString();
 		
 		highScoreText.GetComponent<TextMesh>().text = "" + HSText;
 
@@ -125,10 +125,10 @@ public class scoreboardControl16Challange : MonoBehaviour {
 		if (GetComponent<gameOver>().gameWon) //Lookup if the player has set a new highscore
 		{ //If yes, they have, and the variables need updating
 			// 0 counts as no record, so the first win is always stored.
-			if (Moves < highScore12C || highScore12C == 0)
+			if (Moves < highScore16C || highScore16C == 0)
 			{
 				PlayerPrefs.SetInt(HS16C, Moves);
-				highScore12C = PlayerPrefs.GetInt(HS16C,0);
+				highScore16C = PlayerPrefs.GetInt(HS16C,0);
 			}
 			//Time scores are based of two keywords, so is first updated if the minutes are better, or if the minutes
 			//are the same and the seconds are better.
@@ -159,10 +159,10 @@ public class scoreboardControl16Challange : MonoBehaviour {
 			
 			string HSText;
 			
-			if (highScore12C < 10)
-				HSText = "0" + highScore12C.ToString();
+			if (highScore16C < 10)
+				HSText = "0" + highScore16C.ToString();
 			else
-				HSText = highScore12C.ToString();
+				HSText = highScore16C.ToString();
 			
 			highScoreText.GetComponent<TextMesh>().text = "" + HSText;
 			
