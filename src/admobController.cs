@@ -43,23 +43,23 @@ public class admobController : MonoBehaviour{
 
 			try {
 				levelLoad lvl = gameObject.GetComponent<levelLoad> ();
-				lvl.setTryBeforeAd (99999);	
+				lvl.setTryBeforeAd (showAdAfter);	
 				scoreboardControl sbc = gameObject.GetComponent<scoreboardControl> ();
-				sbc.setTryBeforeAd (99999);
+				sbc.setTryBeforeAd (showAdAfter);
 			} catch {
 			}
 			
 			try {
 				levelLoadShape lvl = gameObject.GetComponent<levelLoadShape> ();
-				lvl.setTryBeforeAd (99999);	
+				lvl.setTryBeforeAd (showAdAfter);	
 				scoreboardControlShape sbc = gameObject.GetComponent<scoreboardControlShape> ();
-				sbc.setTryBeforeAd (99999);
+				sbc.setTryBeforeAd (showAdAfter);
 			} catch {
 			}
 			
 			try {
 				levelLoad2Player lvd = gameObject.GetComponent<levelLoad2Player> ();
-				lvd.setTryBeforeAd (99999);	
+				lvd.setTryBeforeAd (showAdAfter);	
 			} catch {
 			}
 		}
