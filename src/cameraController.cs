@@ -27,7 +27,7 @@ public class cameraController : MonoBehaviour {
 	void OnGUI(){
 		float tempScreenWidth = Screen.width;
 		float tempScreenHeight = Screen.height;
-		float tempCurentAspect = (float)Screen.height/(float)Screen.width;
+		float tempCurentAspect = tempScreenHeight/tempScreenWidth;
 		
 		// The size grows with height over width. For example, 1920/1080 × 2.6 gives about 4.62.
 		mainCamera.orthographicSize = tempCurentAspect*aspectMultiplyer; 
