@@ -25,9 +25,9 @@ public class butonControllerShape : MonoBehaviour {
 	void Update () {
 		
 		gameOverShape go = GetComponent<gameOverShape>();
-		bool goScript= go.gameEnd;
+		bool gameEnd= go.gameEnd;
 		
-		if(goScript) {
+		if(gameEnd) {
 			Retry.interactable = true;
 			Return.interactable = true;
 			// Colour buttons are only ever disabled here. Re-enabling them depends on a caller
