@@ -28,7 +28,7 @@ public class hexRenderer : MonoBehaviour {
 	private bool canRedo = false;
 	private int lastScore = 0;
 	private int currentScore = 0;
-	private int lastSelection = 1;
+	private int lastSelection = 0;
 	public bool chalangeMode = false;
 	
 	private int variableX;
@@ -361,7 +361,7 @@ public class hexRenderer : MonoBehaviour {
 		}
 		//reset all related internal datas
 		score= 0;
-		lastSelection = 1;
+		lastSelection = 0;
 		currentScore = 0;
 		lastScore = 0;
 		canRedo = false;

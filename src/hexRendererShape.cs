@@ -132,7 +132,7 @@ public class hexRendererShape : MonoBehaviour {
 			}
 		}
 		score = 0;
-		lastSelection = 1;
+		lastSelection = 0;
 		startHex.GetComponent<ColorSetter>().selectedColor = 0;
 		startHex.GetComponent<ColorSetter>().isSelected = true;
 	}

@@ -42,6 +42,21 @@ public class BoardTests
 	}
 
 	[Fact]
+	public void AFirstPickThatTakesNothingCountsAMove()
+	{
+		Play.Start(2, played);
+		hexRenderer hexes = Play.Board<hexRenderer>();
+		Play.Paint(hexes, 5);
+		Play.Press("3");
+		Assert.Contains("MOVES  01", Play.Screen);
+		Assert.Equal(1, FirstSquare().selectedColor);
+		Play.Tile(hexes, 1, 0).selectedColor = 2;
+		Play.Press("2");
+		Assert.Contains("MOVES  02", Play.Screen);
+		Assert.DoesNotContain("Exception", Play.Printed);
+	}
+
+	[Fact]
 	public void FillingTheBoardWinsStopsTheClockAndStoresTheRecords()
 	{
 		Play.Start(2, played);
